@@ -1,0 +1,63 @@
+using UnityEngine;
+using System.Collections;
+
+public class ChangeCameraView : MonoBehaviour {
+	public GameObject camsssssssssssssss;
+	public GameObject camsssssssssssssss1;
+	public GameObject camsssssssssssssss2;
+	public GameObject camsssssssssssssss3;
+	public GameObject viewCam;
+	public GameObject canvas;
+	public UnityEngine.UI.Slider leftright;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	/// <summary>
+	/// Only colliders tagged "TrEngine" switch views. The car camera hidden is picked by "Selected
+	/// Car"; values outside 0 to 3 hide none.
+	/// </summary>
+	void OnTriggerEnter(Collider Col){
+		if (Col.gameObject.tag == "TrEngine"){
+			viewCam.SetActive (true);
+			canvas.SetActive (false);
+			Debug.Log ("ChangeView");
+
+				if (PlayerPrefs.GetInt ("Selected Car") == 0) {
+					camsssssssssssssss.SetActive (false);
+				} else if (PlayerPrefs.GetInt ("Selected Car") == 1) {
+					camsssssssssssssss1.SetActive (false);
+				} else if (PlayerPrefs.GetInt ("Selected Car") == 2) {
+					camsssssssssssssss2.SetActive (false);
+				} else if (PlayerPrefs.GetInt ("Selected Car") == 3) {
+					camsssssssssssssss3.SetActive (false);
+				}
+			
+			StartCoroutine(offcam());
+		}
+	}
+	
+	IEnumerator offcam(){
+		// After two seconds the UI and the car camera come back. The slider is reset to 0.5 so
+		// steering starts centred.
+		yield return new WaitForSeconds(2);
+		canvas.SetActive (true);
+		leftright.value = 0.5f;
+		viewCam.SetActive (false);
+		if (PlayerPrefs.GetInt ("Selected Car") == 0) {
+			camsssssssssssssss.SetActive (true);
+		} else if (PlayerPrefs.GetInt ("Selected Car") == 1) {
+			camsssssssssssssss1.SetActive (true);
+		} else if (PlayerPrefs.GetInt ("Selected Car") == 2) {
+			camsssssssssssssss2.SetActive (true);
+		} else if (PlayerPrefs.GetInt ("Selected Car") == 3) {
+			camsssssssssssssss3.SetActive (true);
+		}
+	}
+}
