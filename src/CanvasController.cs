@@ -76,7 +76,7 @@ public class CanvasController : MonoBehaviour
 				Exit_box.SetActive (true);
 				MainMenuPanel.SetActive (false);
 			} else {
-				Exit_box.SetActive (false);
+				ExitNo ();
 			}
 		}
 	}

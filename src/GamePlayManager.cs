@@ -575,12 +575,11 @@ public class GamePlayManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Increments "Level" (default 1), which is a different key from the "levels" key this class
-    /// reads. It then loads scene index 1.
+    /// Increments "levels" (default 1), the level that scene 1 plays. It then loads scene index 1.
     /// </summary>
     public void Next()
     {
-        PlayerPrefs.SetInt("Level", PlayerPrefs.GetInt("Level", 1) + 1);
+        PlayerPrefs.SetInt("levels", PlayerPrefs.GetInt("levels", 1) + 1);
         PlayerPrefs.Save();
         Application.LoadLevel(1);
     }

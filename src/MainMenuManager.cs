@@ -61,6 +61,7 @@ public class MainMenuManager : MonoBehaviour {
 
 	void ShowAdDelay()
 	{
+		AdsManager.showUnityAdmobHeyzapp();
 	}
 
 	void Start ()
