@@ -77,7 +77,8 @@ public class GamePlayManager : MonoBehaviour
     public Text OnscreenScore;
 
     /// <summary>
-    /// Latched on the first collision so the fail sequence is queued only once.
+    /// Latched on the first collision or finish, so only one of the fail and complete sequences is
+    /// queued, and only once.
     /// </summary>
     bool LevelComplete;
     public static float SpeedValue;
@@ -402,6 +403,7 @@ public class GamePlayManager : MonoBehaviour
         if (FinishPoint.colPass && !LevelComplete)
         {
             FinishPoint.colPass = false;
+            LevelComplete = true;
             Invoke("LevelCompleteM", 1.5f);
         }
 
