@@ -21,8 +21,8 @@ public class GameOverCollision : MonoBehaviour
             Debug.Log("OhhhNoooooo");
             AdsManager.showUnityAdmobHeyzapp();
 
-            over.SetActive(value: true);
-            gamePlay.SetActive(value: false);
+            over.SetActive(true);
+            gamePlay.SetActive(false);
             // Freezing time halts physics and scaled updates; it stays at zero until something
             // restores it.
             Time.timeScale = 0f;

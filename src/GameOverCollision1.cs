@@ -24,7 +24,7 @@ public class GameOverCollision1 : MonoBehaviour
 	{
 		if (col.gameObject.tag == "TrEngine")
 		{
-			Explosion.SetActive(value: true);
+			Explosion.SetActive(true);
 			StartCoroutine(overfun());
 		}
 	}
@@ -33,8 +33,8 @@ public class GameOverCollision1 : MonoBehaviour
 	{
 		// Delay lets the explosion show before the screen swaps; this wait uses scaled time.
 		yield return new WaitForSeconds(0.3f);
-		over.SetActive(value: true);
-		gamePlay.SetActive(value: false);
+		over.SetActive(true);
+		gamePlay.SetActive(false);
 		// Repeated hits each start a coroutine, but the ad shows only once.
 		if (overBool)
 		{
