@@ -17,24 +17,24 @@ public class MainMenuManager : MonoBehaviour {
 	public GameObject QuitPanel;
 	private bool levels;
 	private bool quit;
-	private int i;
+	private int camIndex;
 	public static bool showAdDelayBool;
 
 
 	/// <summary>
-	/// i cycles 0→1→2→0, targeting camPos1, camPos2, then camPos3.
+	/// camIndex cycles 0→1→2→0, targeting camPos1, camPos2, then camPos3.
 	/// </summary>
 	private void CamChanging()
 	{
-		if (i == 2)
+		if (camIndex == 2)
 		{
 			CameraScript.targetFixedPosition = camPos3;
 
-			i = 0;
+			camIndex = 0;
 		}
 		else
 		{
-			if (i == 0)
+			if (camIndex == 0)
 			{
 				CameraScript.targetFixedPosition = camPos1;
 			}			
@@ -42,7 +42,7 @@ public class MainMenuManager : MonoBehaviour {
 			{
 				CameraScript.targetFixedPosition = camPos2;
 			}
-			i++;
+			camIndex++;
 		}
 	}
 
@@ -68,7 +68,7 @@ public class MainMenuManager : MonoBehaviour {
 	{
 
 		//default variables
-		i = 0;
+		camIndex = 0;
 		Time.timeScale = 1;
 
 		// The static flag survives scene loads, so only the first menu visit skips ShowAdDelay.
