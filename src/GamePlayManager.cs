@@ -80,7 +80,7 @@ public class GamePlayManager : MonoBehaviour
     /// Latched on the first collision or finish, so only one of the fail and complete sequences is
     /// queued, and only once.
     /// </summary>
-    bool LevelComplete;
+    bool LevelOver;
     public static float SpeedValue;
     public static int LCUH;
     public static int LFUH;
@@ -392,18 +392,18 @@ public class GamePlayManager : MonoBehaviour
 
         // The latch is set before Invoke so LevelFailM is queued once rather than every frame.
         // Controls are hidden immediately, and the dialog follows after 0.5 s.
-        if (CollDetection.colOver && !LevelComplete)
+        if (CollDetection.colOver && !LevelOver)
         {
-            LevelComplete = true;
+            LevelOver = true;
             Controls.SetActive(false);
             Invoke("LevelFailM", 0.5f);
         }
         // Clearing the flag stops LevelCompleteM from being queued again on every frame during the
         // 1.5 s delay.
-        if (FinishPoint.colPass && !LevelComplete)
+        if (FinishPoint.colPass && !LevelOver)
         {
             FinishPoint.colPass = false;
-            LevelComplete = true;
+            LevelOver = true;
             Invoke("LevelCompleteM", 1.5f);
         }
 
